@@ -1,0 +1,31 @@
+using System;
+using System.Threading.Tasks;
+using Microsoft.EntityFrameworkCore;
+using Volo.Abp.Domain.Repositories;
+using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
+using System.Linq;
+using Volo.Abp.EntityFrameworkCore;
+using QuaviNia.XTime.MCN.EntityFrameworkCore;
+using QuaviNia.XTime.MCN.Plan;
+
+namespace QuaviNia.XTime.MCN.Plan
+{
+    /// <summary>
+    /// This repository has a Guid key, so ABP's get and delete by Id are available here.
+    /// </summary>
+    public class ExamQuestionsRepository : EfCoreRepository<IMCNDbContext, ExamQuestions, Guid>, IExamQuestionsRepository
+    {
+        public ExamQuestionsRepository(IDbContextProvider<IMCNDbContext> dbContextProvider)
+            : base(dbContextProvider)
+        {
+        }
+        /// <summary>
+        /// Detail reads go through IncludeDetails, so any related data must be added there.
+        /// </summary>
+        public override async Task<IQueryable<ExamQuestions>> WithDetailsAsync()
+        {
+            return (await GetQueryableAsync()).IncludeDetails();
+        }
+
+    }
+}

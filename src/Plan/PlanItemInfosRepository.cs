@@ -1,0 +1,31 @@
+using System;
+using System.Threading.Tasks;
+using Microsoft.EntityFrameworkCore;
+using Volo.Abp.Domain.Repositories;
+using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
+using System.Linq;
+using Volo.Abp.EntityFrameworkCore;
+using QuaviNia.XTime.MCN.EntityFrameworkCore;
+using QuaviNia.XTime.MCN.Plan;
+
+namespace QuaviNia.XTime.MCN.Plan
+{
+    /// <summary>
+    /// PlanItemInfos has no single key type here, so this base offers no lookups by Id.
+    /// </summary>
+    public class PlanItemInfosRepository : EfCoreRepository<IMCNDbContext, PlanItemInfos>, IPlanItemInfosRepository
+    {
+        public PlanItemInfosRepository(IDbContextProvider<IMCNDbContext> dbContextProvider)
+            : base(dbContextProvider)
+        {
+        }
+        /// <summary>
+        /// Detail reads go through IncludeDetails, so any related data must be added there.
+        /// </summary>
+        public override async Task<IQueryable<PlanItemInfos>> WithDetailsAsync()
+        {
+            return (await GetQueryableAsync()).IncludeDetails();
+        }
+
+    }
+}
