@@ -1,0 +1,8 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.MCN.Plan
+{
+    public interface IPlanItemInfosRepository : IRepository<PlanItemInfos>
+    {
+    }
+}

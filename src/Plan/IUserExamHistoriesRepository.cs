@@ -1,0 +1,9 @@
+using System;
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.MCN.Plan
+{
+    public interface IUserExamHistoriesRepository : IRepository<UserExamHistories, Guid>
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using Volo.Abp.Domain.Entities;
+
+namespace QuaviNia.XTime.MCN.Plan
+{
+    public class UserPlans : Entity
+    {
+        public Guid UserId { get; set; }
+
+        public Guid AlbumId { get; set; }
+
+        public Guid PlanId { get; set; }
+    }
+}

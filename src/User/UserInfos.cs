@@ -1,0 +1,10 @@
+using System;
+using Volo.Abp.Domain.Entities;
+
+namespace QuaviNia.XTime.MCN.User
+{
+    public class UserInfos : Entity
+    {
+        public Guid UserId { get; set; }
+    }
+}
