@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Microsoft.EntityFrameworkCore;
 using QuaviNia.XTime.MCN.Plan;
 using Volo.Abp.Domain.Entities;
 using Volo.Abp.Domain.Repositories;
@@ -70,7 +71,7 @@ public class PlanTests
         var id = Guid.NewGuid();
         await host.Get<IUserPlanItemsRepository>().InsertAsync(Row(id));
 
-        await Assert.ThrowsAsync<Microsoft.EntityFrameworkCore.DbUpdateException>(() => host.Get<IUserPlanItemsRepository>().InsertAsync(Row(id)));
+        await Assert.ThrowsAsync<DbUpdateException>(() => host.Get<IUserPlanItemsRepository>().InsertAsync(Row(id)));
         Assert.Single(await host.Get<IUserPlanItemsRepository>().GetListAsync());
     }
 
